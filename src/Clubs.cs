@@ -47,13 +47,17 @@ namespace TelneVo
 				if (dejaAbonne) {
 					ajouterStr="Retirer de mon flux d'actu";
 				}
-				string action = await DisplayActionSheet (item.user_login, "Annuler", null, ajouterStr);
+				string voirStr="Voir la page du club";
+				string action = await DisplayActionSheet (item.user_login, "Annuler", null, ajouterStr, voirStr);
 
 
 				// Cancel returns "Annuler" and dismissing returns null, so only the add/remove
 				// label triggers the change.
 				if(action==ajouterStr){
 					await sabonner (item, dejaAbonne);
+				}
+				else if(action==voirStr){
+					await Navigation.PushAsync (new ClubPage (item));
 				}
 			}
 		}

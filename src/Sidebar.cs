@@ -24,7 +24,8 @@ namespace TelneVo
                     // TargetType is the page type to open; every entry needs one, or a selection
                     // has nothing to open.
                     new SidebarItem { Title="Le BDE", ImgSource="groupe.png", TargetType=typeof(BDE) },
-                    new SidebarItem { Title="Clubs", ImgSource="groupe.png", TargetType=typeof(ClubsAssoSports) }
+                    new SidebarItem { Title="Clubs", ImgSource="groupe.png", TargetType=typeof(ClubsAssoSports) },
+                    new SidebarItem { Title="Partenariats", ImgSource="groupe.png", TargetType=typeof(Partenariats) }
                 },
                 new SidebarGroup("Services"){
                     new SidebarItem { Title="Camionnette", ImgSource="camionette.png", TargetType=typeof(Camionnette) },

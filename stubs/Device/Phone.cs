@@ -238,12 +238,9 @@ namespace TelneVo.Phone
                 case Label label:
                     Add(lines, label.Text);
                     break;
-                case Entry entry:
-                    var text = entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text;
-                    lines.Add(Number(entry) + entry.Placeholder + ": " + text);
-                    break;
-                case Editor editor:
-                    lines.Add(Number(editor) + editor.Text);
+                case InputView input:
+                    var text = (input as Entry)?.IsPassword == true ? new string('*', input.Text?.Length ?? 0) : input.Text;
+                    lines.Add(Number(input) + (input.Placeholder == null ? "" : input.Placeholder + ": ") + text);
                     break;
                 case Button button:
                     lines.Add(Number(button) + "(" + button.Text + ")");

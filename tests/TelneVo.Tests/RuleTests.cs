@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace TelneVo.Tests
@@ -8,14 +9,14 @@ namespace TelneVo.Tests
     public class RuleTests
     {
         [Fact]
-        public void RestServiceReportsFailuresWithTheServerDown()
+        public async Task RestServiceReportsFailuresWithTheServerDown()
         {
             Environment.SetEnvironmentVariable("TELNEVO_API", "http://127.0.0.1:" + StandInServer.FreePort() + "/");
             var service = new RestService();
 
-            Assert.Null(service.getEventList().Result);
-            Assert.False(service.checkUserLogin("cmartin", Security.hasher("bde2026")).Result.rep);
-            Assert.False(service.sendMail("a@b.example", "sujet", "corps").Result);
+            Assert.Null(await service.getEventList());
+            Assert.False((await service.checkUserLogin("cmartin", Security.hasher("bde2026"))).rep);
+            Assert.False(await service.sendMail("a@b.example", "sujet", "corps"));
         }
 
         [Fact]

@@ -134,7 +134,7 @@ namespace TelneVo.Phone
                 {
                     work();
                 }
-                Show();
+                UpdateShown();
                 if (ui.Queue.Count == 0 && (ui.Operations == 0 || dialog != null))
                 {
                     break;
@@ -172,7 +172,7 @@ namespace TelneVo.Phone
             return page;
         }
 
-        void Show()
+        void UpdateShown()
         {
             var page = Visible();
             if (page != shown)
@@ -351,13 +351,13 @@ namespace TelneVo.Phone
             }
         }
 
-        static void Back()
+        void Back()
         {
             if (Root.IsPresented)
             {
                 Root.IsPresented = false;
             }
-            else if (!Visible().SendBackButtonPressed() && Root.Detail.Navigation.NavigationStack.Count > 1)
+            else if (!shown.SendBackButtonPressed() && Root.Detail.Navigation.NavigationStack.Count > 1)
             {
                 Root.Detail.Navigation.PopAsync();
             }

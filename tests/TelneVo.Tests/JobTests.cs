@@ -115,7 +115,7 @@ namespace TelneVo.Tests
         public void AccueilKeepsTheCachedEventsWithTheServerDown()
         {
             RunLoggedIn();
-            var screen = StandInServer.Run(store, "http://127.0.0.1:" + StandInServer.FreePort() + "/", "refresh");
+            var screen = StandInServer.Run(store, StandInServer.Down, "refresh");
 
             Assert.Contains("Forum Atlantique", LastScreen(screen));
         }
@@ -157,7 +157,7 @@ namespace TelneVo.Tests
         public void ContactingABdeMemberWithTheServerDownShowsTheFailure()
         {
             RunLoggedIn();
-            var screen = StandInServer.Run(store, "http://127.0.0.1:" + StandInServer.FreePort() + "/", "menu", "1", "3", "3", "1");
+            var screen = StandInServer.Run(store, StandInServer.Down, "menu", "1", "3", "3", "1");
 
             Assert.Contains("Echec lors de l'envoie du message", LastScreen(screen));
         }

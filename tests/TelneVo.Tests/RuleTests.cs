@@ -11,7 +11,7 @@ namespace TelneVo.Tests
         [Fact]
         public async Task RestServiceReportsFailuresWithTheServerDown()
         {
-            Environment.SetEnvironmentVariable("TELNEVO_API", "http://127.0.0.1:" + StandInServer.FreePort() + "/");
+            Environment.SetEnvironmentVariable("TELNEVO_API", StandInServer.Down);
             var service = new RestService();
 
             Assert.Null(await service.getEventList());

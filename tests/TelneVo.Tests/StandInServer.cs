@@ -65,6 +65,11 @@ namespace TelneVo.Tests
             return port;
         }
 
+        /// <summary>
+        /// An address on which no server listens.
+        /// </summary>
+        public static string Down => "http://127.0.0.1:" + FreePort() + "/";
+
         public string Outbox
         {
             get

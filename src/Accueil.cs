@@ -24,7 +24,7 @@ namespace TelneVo
 			Title = "Accueil";
             BackgroundColor = Color.White;
 
-            Icon = (FileImageSource)"" ;
+            Icon = "";
 
 			listEventView = new ListView
 			{

@@ -6,9 +6,8 @@ namespace TelneVo
     {
         public EventPage(EventItem eventItem)
         {
-            // The cast means event_name's declared type is unknown here; the same value also fills
-            // the bold title label below.
-            Title = (string)eventItem.event_name;
+            // The same value also fills the bold title label below.
+            Title = eventItem.event_name;
             BackgroundColor = Color.White;
             
             var title = new Label

@@ -41,7 +41,7 @@ namespace TelneVo
             {
                 // TargetType must be a Page with a public parameterless constructor, or the cast
                 // or CreateInstance throws.
-                Detail.Navigation.PushAsync((Page)Activator.CreateInstance((item).TargetType));
+                Detail.Navigation.PushAsync((Page)Activator.CreateInstance(item.TargetType));
                 sidebar.ListView.SelectedItem = null;
                 IsPresented = false;
             }

@@ -73,13 +73,13 @@ namespace TelneVo
             var allGroups = new List<EventGroup>();
             var dict = new Dictionary<DateTime, List<EventItem>>();
 
-            foreach (var group in listItem)
+            foreach (var item in listItem)
             {
-                if (dict.ContainsKey(group.event_start_date))
-                    dict[group.event_start_date].Add(group);
+                if (dict.ContainsKey(item.event_start_date))
+                    dict[item.event_start_date].Add(item);
                 else
                 {
-                    dict[group.event_start_date] = new List<EventItem> { group };
+                    dict[item.event_start_date] = new List<EventItem> { item };
                 }
             }
 

@@ -169,31 +169,31 @@ namespace TelneVo
                 IsEnabled = false,
             };
 
-            Button plnbutton = new Button
+            Button planningSBButton = new Button
             {
                 Text = "Planning Salle Basse",
                 FontSize = 12,
                 TextColor = Ressources.bleuGris,
                 BackgroundColor = Ressources.bleuFonce,
             };
-            plnbutton.Clicked += onPlanningSBClicked;
+            planningSBButton.Clicked += onPlanningSBClicked;
 
-            Button plhbutton = new Button
+            Button planningSHButton = new Button
             {
                 Text = "Planning Salle Haute",
                 FontSize = 12,
                 TextColor = Ressources.bleuGris,
                 BackgroundColor = Ressources.bleuFonce,
             };
-            plhbutton.Clicked += onPlanningSHClicked;
+            planningSHButton.Clicked += onPlanningSHClicked;
 
             StackLayout horizButtons = new StackLayout
             {
                 Orientation = StackOrientation.Horizontal,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Children = {
-                    new StackLayout {Children = { plnbutton },HorizontalOptions=LayoutOptions.FillAndExpand },
-                    new StackLayout {Children = { plhbutton },HorizontalOptions=LayoutOptions.FillAndExpand },
+                    new StackLayout {Children = { planningSBButton },HorizontalOptions=LayoutOptions.FillAndExpand },
+                    new StackLayout {Children = { planningSHButton },HorizontalOptions=LayoutOptions.FillAndExpand },
                 }
             };
 

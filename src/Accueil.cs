@@ -74,13 +74,10 @@ namespace TelneVo
             // visibility.
             erreurConnexion = Ressources.connexionImpossible;
 
-            StackLayout global = new StackLayout
+            Content = new StackLayout
             {
                 Children = { erreurConnexion, events }
             };
-
-
-            Content = global;
 
             ListView.ItemSelected += onEventSelected;
         }

@@ -94,12 +94,11 @@ namespace TelneVo
 
 			// The 3-unit top padding leaves a gap between framed rows, since the frames themselves
 			// have no padding.
-			ContentView contenu = new ContentView{
+			View = new ContentView{
 				Padding=new Thickness(0,3,0,0),
 				HorizontalOptions=LayoutOptions.FillAndExpand,
 				Content = frame
 			};
-			View = contenu;
 		}
 	}
 }

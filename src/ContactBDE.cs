@@ -67,8 +67,6 @@ namespace TelneVo
                 IsEnabled = false,
             };
 
-            var image = membre.imgSource;
-    
             StackLayout layout = new StackLayout
             {
                 Padding = new Thickness(20, 10, 20, 0),
@@ -80,7 +78,7 @@ namespace TelneVo
                     reussite,
                     new Image
                     {
-                        Source = image,
+                        Source = membre.imgSource,
                         HeightRequest = 150,
                         WidthRequest = 150,
                     },

@@ -105,9 +105,7 @@ namespace TelneVo
             if (reponse.rep)
             {
                 App.IsUserLoggedIn = true;
-                var user = await App.restService.getUserData(reponse.id);
-
-                App.mainUser = user;
+                App.mainUser = await App.restService.getUserData(reponse.id);
                 // Serialized user is stored so App can restore mainUser on the next start without
                 // signing in again.
                 Application.Current.Properties["mainUser"] = JsonConvert.SerializeObject(App.mainUser);

@@ -12,13 +12,11 @@ namespace TelneVo
             Title = "Les Partenariats";
             BackgroundColor = Color.White;
 
-            var content = new StackLayout { 
+            Content = new StackLayout { 
                 Children = {
                     new Label { Text = "C'est les Partenariats", TextColor = Color.Black }
                 }
             };
-
-            Content = content;
         }
     }
 }
